@@ -1,0 +1,98 @@
+// The host's part, in place of the Unity scenes: each scene's objects, made from the scripts' own components as the
+// scene would hold them. Textures are blank placeholders; sounds are only names.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Register()
+    {
+        Engine.AddScene("Title", Title);
+        Engine.AddScene("Help", () => { Engine.Add<HelpScene>(Engine.Make("HelpScene")); Pad<TitlePad>("TitlePad", 0); });
+        Engine.AddScene("Shop", Shop);
+        Engine.AddScene("Result", Result);
+        foreach (string name in new[] { "upgrade_life_text_1", "upgrade_life_text_2", "upgrade_jump_text_1", "upgrade_jump_text_2",
+            "upgrade_supercoin_text_1", "upgrade_supercoin_text_2", "upgrade_lv_on" })
+        {
+            Engine.Asset(name, new Texture { name = name });
+        }
+    }
+
+    /// <summary>A pad in a row of slots along the bottom of the 1136x640 screen, one row up per row.</summary>
+    static GameObject Pad<T>(string name, int slot, int row = 0, GameObject parent = null) where T : TouchPad, new()
+    {
+        GameObject g = Image(name, true, parent);
+        g.GetComponent<GUITexture>().pixelInset = new Rect(20 + slot * 220, 20 + row * 150, 200, 100);
+        Engine.Add<T>(g);
+        return g;
+    }
+
+    static GameObject Image(string name, bool shown, GameObject parent = null)
+    {
+        GameObject g = Engine.Make(name, parent);
+        Engine.Add<GUITexture>(g).enabled = shown;
+        return g;
+    }
+
+    static GUIText Text(string name, string text, GameObject parent = null, float x = 0.5F, float y = 0.9F)
+    {
+        GUIText t = Engine.Add<GUIText>(Engine.Make(name, parent, x, y));
+        t.text = text;
+        return t;
+    }
+
+    static AudioClip Sound(string name) => new AudioClip { name = name };
+
+    static void Title()
+    {
+        Engine.Add<TitleScene>(Engine.Make("TitleScene"));
+        Engine.Add<HighScore>(Text("HighScore", "").gameObject);
+        Pad<StartPad>("StartPad", 0);
+        Pad<HelpPad>("HelpPad", 1);
+        Pad<ShopPad>("ShopPad", 2);
+        Pad<RankingPad>("RankingPad", 3);
+        Pad<AppsPad>("AppsPad", 4);
+        Engine.Add<box>(Engine.Make("box", null, 30));
+    }
+
+    static void Shop()
+    {
+        Engine.Add<ShopScene>(Engine.Make("ShopScene"));
+        GUIText coins = Text("ShopCoins", "");
+        ShopCoins shopCoins = Engine.Add<ShopCoins>(coins.gameObject);
+        Engine.Add<ShopCoinTextFixer>(coins.gameObject);
+        string[] prices = { "1000", "3000", "5000" };
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject g = Engine.Make(((ShopItemType)i).ToString());
+            Engine.Add<GUITexture>(g).pixelInset = new Rect(20 + i * 370, 250, 350, 250);
+            ShopItemPad item = Engine.Add<ShopItemPad>(g);
+            item.type = (ShopItemType)i;
+            item.level2Texture = Image("Level2", true, g).GetComponent<GUITexture>();
+            item.level3Texture = Image("Level3", true, g).GetComponent<GUITexture>();
+            item.itemNameTexture = Image("Name", true, g).GetComponent<GUITexture>();
+            item.requireCoinsText = Text("Price", prices[i], g, 0, 0);
+            item.barTexture = Image("Bar", false, g).GetComponent<GUITexture>();
+            item.shopCoins = shopCoins;
+        }
+        Pad<TitlePad>("TitlePad", 0);
+    }
+
+    static void Result()
+    {
+        Engine.Add<ResultScene>(Engine.Make("ResultScene"));
+        GameObject coin = Engine.Prefab("ResultCoin");
+        Engine.Add<ResultCoin>(coin).coinSound = Sound("coin");
+        Engine.Add<AudioSource>(coin);
+        Engine.Add<Rigidbody>(coin);
+        Engine.Box<Collider>(coin, 0.5F, 0.2F, 0.5F);
+        GameObject score = Text("Score", "00000").gameObject;
+        ResultScore result = Engine.Add<ResultScore>(score);
+        result.coinPrefab = coin;
+        result.newRecordTexture = Image("NewRecord", false, score).GetComponent<GUITexture>();
+        result.noNewRecordTexture = Image("NoNewRecord", true, score).GetComponent<GUITexture>();
+        Engine.Box<Collider>(Engine.Make("Floor", null, 0, -0.5F, -2.75F), 10, 1, 10);
+        Pad<RetryPad>("RetryPad", 0);
+        Pad<TitlePad>("TitlePad", 1);
+        Pad<RankingPad>("RankingPad", 2);
+    }
+}
