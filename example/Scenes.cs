@@ -10,6 +10,7 @@ public static partial class Scenes
         Engine.AddScene("Help", () => { Engine.Add<HelpScene>(Engine.Make("HelpScene")); Pad<TitlePad>("TitlePad", 0); });
         Engine.AddScene("Shop", Shop);
         Engine.AddScene("Result", Result);
+        Engine.AddScene("GameScene", Game);
         foreach (string name in new[] { "upgrade_life_text_1", "upgrade_life_text_2", "upgrade_jump_text_1", "upgrade_jump_text_2",
             "upgrade_supercoin_text_1", "upgrade_supercoin_text_2", "upgrade_lv_on" })
         {

@@ -20,7 +20,7 @@ public class StagePiece : MonoBehaviour
     void Update ()
     {
         // Before play only spawning happens, so the track is built while the camera zooms.
-        if (Global.gameStatus <= GameStatus.Start)
+        if (Global.gameStatus <= GameStatus.ZoomOut)
         {
             Vector3 position = transform.position;
 
