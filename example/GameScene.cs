@@ -80,8 +80,7 @@ public static partial class Scenes
         GameObject spikeWall = Engine.Make("SpikeWall", null, -9, 1);
         Engine.Add<SpikeWall>(spikeWall);
         Engine.Box<Collider>(spikeWall, 1, 6, 6, true);
-        Engine.Add<DeadLine>(Engine.Make("DeadLine", null, 0, -8));
-        Engine.Box<Collider>(GameObject.Find("DeadLine"), 400, 1, 20, true);
+        Engine.Box<Collider>(Engine.Add<DeadLine>(Engine.Make("DeadLine", null, 0, -8)).gameObject, 400, 1, 20, true);
         GameObject invisibleWall = Engine.Make("InvisibleWall", null, 0, 1);
         Engine.Add<InvisibleWall>(invisibleWall);
         Engine.Box<Collider>(invisibleWall, 1, 20, 6);

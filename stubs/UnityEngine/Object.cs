@@ -14,7 +14,7 @@ namespace UnityEngine
         /// <summary>False once destroyed, from the end of the frame of Destroy on.</summary>
         public static implicit operator bool(Object o) => o is not null && !o.dead;
 
-        public static Object Instantiate(Object original) => Engine.Clone((GameObject)original, original is GameObject g ? g.transform.position : Vector3.zero, Quaternion.identity);
+        public static Object Instantiate(Object original) => Instantiate(original, ((GameObject)original).transform.position, Quaternion.identity);
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone((GameObject)original, position, rotation);
 
