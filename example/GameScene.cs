@@ -20,12 +20,12 @@ public static partial class Scenes
 
         GameObject scoreText = Text("Score", "00000", null, 0.1F).gameObject;
         GameScore score = Engine.Add<GameScore>(scoreText);
-        score.scoreCoin = Image("ScoreCoin", true, scoreText).GetComponent<GUITexture>();
+        score.scoreCoin = Image("ScoreCoin", true, scoreText);
         score.scoreCoin.pixelInset = new Rect(20, 560, 60, 60);
         score.exCoinTime = 0.1F;
         score.levelUpSound = Sound("levelup");
         Engine.Add<AudioSource>(scoreText);
-        Engine.Add<LevelUP>(Image("LevelUP", false));
+        Engine.Add<LevelUP>(Image("LevelUP", false).gameObject);
 
         Coin(Engine.Prefab("coinPrefab", true), Engine.Add<Coin>);
         Coin(Engine.Prefab("superCoinPrefab", true), Engine.Add<SuperCoin>);
@@ -46,7 +46,7 @@ public static partial class Scenes
         stickman.lifes = new GUITexture[3];
         for (int i = 0; i < 3; i++)
         {
-            stickman.lifes[i] = Image("Heart" + (i + 1), true, man).GetComponent<GUITexture>();
+            stickman.lifes[i] = Image("Heart" + (i + 1), true, man);
         }
         stickman.deadParticle = Engine.Particles(Engine.Make("DeadParticle", man), 1);
 

@@ -21,17 +21,17 @@ public static partial class Scenes
     /// <summary>A pad in a row of slots along the bottom of the 1136x640 screen, one row up per row.</summary>
     static GameObject Pad<T>(string name, int slot, int row = 0, GameObject parent = null) where T : TouchPad, new()
     {
-        GameObject g = Image(name, true, parent);
-        g.GetComponent<GUITexture>().pixelInset = new Rect(20 + slot * 220, 20 + row * 150, 200, 100);
-        Engine.Add<T>(g);
-        return g;
+        GUITexture texture = Image(name, true, parent);
+        texture.pixelInset = new Rect(20 + slot * 220, 20 + row * 150, 200, 100);
+        Engine.Add<T>(texture.gameObject);
+        return texture.gameObject;
     }
 
-    static GameObject Image(string name, bool shown, GameObject parent = null)
+    static GUITexture Image(string name, bool shown, GameObject parent = null)
     {
-        GameObject g = Engine.Make(name, parent);
-        Engine.Add<GUITexture>(g).enabled = shown;
-        return g;
+        GUITexture texture = Engine.Add<GUITexture>(Engine.Make(name, parent));
+        texture.enabled = shown;
+        return texture;
     }
 
     static GUIText Text(string name, string text, GameObject parent = null, float x = 0.5F, float y = 0.9F)
@@ -68,11 +68,11 @@ public static partial class Scenes
             Engine.Add<GUITexture>(g).pixelInset = new Rect(20 + i * 370, 250, 350, 250);
             ShopItemPad item = Engine.Add<ShopItemPad>(g);
             item.type = (ShopItemType)i;
-            item.level2Texture = Image("Level2", true, g).GetComponent<GUITexture>();
-            item.level3Texture = Image("Level3", true, g).GetComponent<GUITexture>();
-            item.itemNameTexture = Image("Name", true, g).GetComponent<GUITexture>();
+            item.level2Texture = Image("Level2", true, g);
+            item.level3Texture = Image("Level3", true, g);
+            item.itemNameTexture = Image("Name", true, g);
             item.requireCoinsText = Text("Price", prices[i], g, 0, 0);
-            item.barTexture = Image("Bar", false, g).GetComponent<GUITexture>();
+            item.barTexture = Image("Bar", false, g);
             item.shopCoins = shopCoins;
         }
         Pad<TitlePad>("TitlePad", 0);
@@ -89,8 +89,8 @@ public static partial class Scenes
         GameObject score = Text("Score", "00000").gameObject;
         ResultScore result = Engine.Add<ResultScore>(score);
         result.coinPrefab = coin;
-        result.newRecordTexture = Image("NewRecord", false, score).GetComponent<GUITexture>();
-        result.noNewRecordTexture = Image("NoNewRecord", true, score).GetComponent<GUITexture>();
+        result.newRecordTexture = Image("NewRecord", false, score);
+        result.noNewRecordTexture = Image("NoNewRecord", true, score);
         Engine.Box<Collider>(Engine.Make("Floor", null, 0, -0.5F, -2.75F), 10, 1, 10);
         Pad<RetryPad>("RetryPad", 0);
         Pad<TitlePad>("TitlePad", 1);
