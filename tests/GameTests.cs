@@ -9,7 +9,13 @@ public class GameTests : SceneTest
     private void Play(params (string key, int value)[] saved)
     {
         Launch("GameScene", saved);
-        for (int i = 0; i < 600 && Global.gameStatus != GameStatus.Start; i++)
+        Until(() => Global.gameStatus == GameStatus.Start, 600);
+    }
+
+    /// <summary>Frames until the condition holds, at most the given number.</summary>
+    private void Until(System.Func<bool> done, int frames)
+    {
+        for (int i = 0; i < frames && !done(); i++)
         {
             Engine.Frame();
         }
@@ -76,10 +82,7 @@ public class GameTests : SceneTest
         Launch("GameScene");
         Run("hold RightPad 20");
         Assert.Equal(0, Man.position.x);
-        while (Global.gameStatus != GameStatus.Start)
-        {
-            Engine.Frame();
-        }
+        Until(() => Global.gameStatus == GameStatus.Start, 600);
         Untouchable();
         Run("hold RightPad 30", "wait 1");
         Assert.Equal(5, Man.position.x, 3);
@@ -110,10 +113,7 @@ public class GameTests : SceneTest
         GameObject coin = GameObject.Find("coinPrefab(Clone)");
         Engine.Send(coin, "OnTriggerEnter", Man.GetComponent<Collider>());
         Assert.Equal(1, Count("sound coin"));
-        for (int i = 0; i < 60 && Get<GUIText>("Score").text == "00000"; i++)
-        {
-            Engine.Frame();
-        }
+        Until(() => Get<GUIText>("Score").text != "00000", 60);
         Assert.Equal("00001", Get<GUIText>("Score").text);
         Assert.False(coin);
         Assert.Equal(72, Get<GUITexture>("Score/ScoreCoin").pixelInset.width);
@@ -170,10 +170,7 @@ public class GameTests : SceneTest
     {
         Play(("HeartLevel", 3));
         Assert.True(new[] { 1, 2, 3 }.All(i => Get<GUITexture>("Stickman/Heart" + i).enabled));
-        for (int i = 0; i < 600 && Count("sound damage") == 0; i++)
-        {
-            Engine.Frame();
-        }
+        Until(() => Count("sound damage") > 0, 600);
         Assert.False(Get<GUITexture>("Stickman/Heart3").enabled);
         Object.Instantiate(Resources.Load("Spikes"), Man.position, Quaternion.identity);
         Run("wait 2");
@@ -198,10 +195,7 @@ public class GameTests : SceneTest
         {
             Man.position = new Vector3(0, -7, 0);
         }
-        for (int i = 0; i < 600 && Count("sound dead") == 0; i++)
-        {
-            Engine.Frame();
-        }
+        Until(() => Count("sound dead") > 0, 600);
         Run("wait 1");
         Assert.Equal(1, Count("sound dead"));
         Assert.Equal(0, Count("sound damage"));
