@@ -42,9 +42,9 @@ public class MenuTests : SceneTest
     public void EscapeOnTitleCallsDisplayBeadAndTheReviewRewardAddsCoins()
     {
         Launch("Title", ("Coins", 100));
-        Run("key Escape", "send TitleScene AddReviewCoins");
+        Run("key Escape 3", "wait 1", "key Escape", "send TitleScene AddReviewCoins");
 
-        Assert.Equal(1, Count("NativeCodeAD.displayBead()"));
+        Assert.Equal(2, Count("NativeCodeAD.displayBead()"));
         Assert.Equal("Title", Engine.Scene);
         Assert.Equal(5100, PlayerPrefs.GetInt("Coins"));
     }

@@ -44,7 +44,7 @@ public class TitleScene : MonoBehaviour
 	
 	void Update (){
 		// The Escape key covers the Android back button.
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			NativePlugin.DisplayBead ();
 		}
 	}

@@ -53,6 +53,7 @@ namespace UnityEngine
     {
         internal static List<Touch> touches = new List<Touch>();
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
         internal static bool jumpDown;
         internal static float horizontal;
 
@@ -61,6 +62,9 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => touches[index];
 
         public static bool GetKey(KeyCode key) => keys.Contains(key);
+
+        /// <summary>Held this frame and not the frame before.</summary>
+        public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !keysBefore.Contains(key);
 
         public static bool GetButtonDown(string button) => button == "Jump" && jumpDown;
 
