@@ -11,12 +11,13 @@ public class NativePlugin
 {
 
 	/// <summary>
-	/// A new AndroidJavaClass is made on every call and never disposed, so each call pays the
+	/// A new AndroidJavaClass is made on every call and disposed after it, so each call pays the
 	/// lookup again; this only works on an Android player.
 	/// </summary>
 	private static void callAndroidAd(string method) { 
-		AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeAD");
-		ns.CallStatic (method);
+		using (AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeAD")) {
+			ns.CallStatic (method);
+		}
 	}
 
 	/* 広告：ダイナミック開始（看板） */
@@ -40,8 +41,9 @@ public class NativePlugin
 	/// Same pattern as callAndroidAd but for NativeCodeLauncher.
 	/// </summary>
 	private static void callAndroidLauncher(string method) { 
-		AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeLauncher");
-		ns.CallStatic (method);
+		using (AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeLauncher")) {
+			ns.CallStatic (method);
+		}
 	}
 	
 	/// <summary>
@@ -49,8 +51,9 @@ public class NativePlugin
 	/// must take a long, not an int.
 	/// </summary>
 	private static void callAndroidLauncher(string method, Int64 arg) { 
-		AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeLauncher");
-		ns.CallStatic (method, arg);
+		using (AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeLauncher")) {
+			ns.CallStatic (method, arg);
+		}
 	}
 	/* 評価促進ダイアログ表示 */
 	public static void ShowReviewAlert() { callAndroidLauncher ("showReviewAlert"); }
@@ -72,8 +75,9 @@ public class NativePlugin
 	/// Same pattern again for NativeCodeShop alerts.
 	/// </summary>
 	private static void callAndroidShop(string method) { 
-		AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeShop");
-		ns.CallStatic (method);
+		using (AndroidJavaClass ns = new AndroidJavaClass ("jp.maru.android.nativecode.NativeCodeShop")) {
+			ns.CallStatic (method);
+		}
 	}
 	
 	/* アラート：プレイヤーレベルアップ（獲得パラメータ：1種類) */

@@ -104,7 +104,7 @@ namespace UnityEngine
     }
 
     /// <summary>The phone's Java side is not here: a static call prints as Class.method(args).</summary>
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         private readonly string className;
 
@@ -112,5 +112,10 @@ namespace UnityEngine
 
         public void CallStatic(string methodName, params object[] args) =>
             Console.WriteLine(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+
+        /// <summary>No Java reference is held here, so there is nothing to release.</summary>
+        public void Dispose()
+        {
+        }
     }
 }
