@@ -77,7 +77,7 @@ public class Coin : MonoBehaviour
 
         // Fraction of the remaining path to cover this frame. At 1 or more the coin has arrived.
         float t = (distance - Vector3.Distance(transform.position, scoreCoinPoint.position) + speed * Time.deltaTime) / distance;
-        transform.transform.position = Vector3.Lerp(transform.position, scoreCoinPoint.position, t);
+        transform.position = Vector3.Lerp(transform.position, scoreCoinPoint.position, t);
 
         if (t >= 1F)
         {

@@ -27,8 +27,7 @@ public class GameScore : Score
     {
         scoreText = GetComponent<GUIText>();
 
-        Rect originalPixelInset = scoreCoin.pixelInset;
-        this.originalPixelInset = originalPixelInset;
+        originalPixelInset = scoreCoin.pixelInset;
         // Enlarged icon, 20% bigger, shown for exCoinTime seconds after each pickup.
         exPixelInset = new Rect(originalPixelInset.x, originalPixelInset.y, originalPixelInset.width * 1.2F, originalPixelInset.height * 1.2F);
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Maps coin score to a level from 1 to 14, one level every 200 coins.

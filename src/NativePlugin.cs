@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Timers;
 
 /// <summary>
 /// Static bridge from Unity script code to the Java classes under jp.maru.android.nativecode; each

@@ -80,8 +80,8 @@ public class ResultScore : Score
         // The first 20 drop every frame, then at most one per 0.021 s.
         if (dropCount <= 20 || Time.time > lastDropTime + coinDropInterval)
         {
-            GameObject gameObject = Instantiate(coinPrefab) as GameObject;
-            gameObject.transform.position = new Vector3(UnityEngine.Random.Range(-1.5F, 1.5F), 6.0F, UnityEngine.Random.Range(-2.0F, -3.5F));
+            GameObject coin = Instantiate(coinPrefab) as GameObject;
+            coin.transform.position = new Vector3(UnityEngine.Random.Range(-1.5F, 1.5F), 6.0F, UnityEngine.Random.Range(-2.0F, -3.5F));
             lastDropTime = Time.time;
         }
     }

@@ -46,10 +46,8 @@ public class StagePiece : MonoBehaviour
             transform.Translate(new Vector3(-1.0F, 0F, 0F) * speed * Time.deltaTime);
         }
 
-        Vector3 position2 = transform.position;
-
         // create the new piece
-        if (position2.x < 10F && spawnPoint)
+        if (transform.position.x < 10F && spawnPoint)
         {
             // Clearing spawnPoint makes each piece spawn exactly one successor.
             CreateNewPiece();
